@@ -1,0 +1,48 @@
+using Microsoft.AspNetCore.Builder;
+using Microsoft.AspNetCore.Http;
+using System.Linq;
+using System.Threading.Tasks;
+
+namespace HMIS.Security.Identity.GlobalRequestHandler
+{
+    internal class PreflightMiddleware
+    {
+        
+
+        private readonly RequestDelegate _next;
+
+        public PreflightMiddleware(RequestDelegate next)
+        {
+            _next = next;
+        }
+
+        public Task Invoke(HttpContext context) => BeginInvoke(context);
+        private Task BeginInvoke(HttpContext context)
+        {           
+
+            if (context.Request.Headers.ContainsKey("Origin"))
+                context.Response.Headers.Append("Access-Control-Allow-Origin", new[] { context.Request.Headers["Origin"].First() });
+            context.Response.Headers.Append("Access-Control-Allow-Headers", new[] { "Origin, X-Requested-With, Content-Type, Accept,authentication,headerAuth,Method,x-request-timestamp,X-Request-Timestamp" });
+            context.Response.Headers.Append("Access-Control-Allow-Methods", new[] { "GET, POST, PUT, DELETE, OPTIONS" });
+            context.Response.Headers.Append("Access-Control-Allow-Credentials", new[] { "true" });
+
+            /////////// Handling The Preflight
+
+            if (context.Request.Method == "OPTIONS")
+            {
+                context.Response.StatusCode = 204;
+                return Task.CompletedTask;
+            }
+            return _next(context);
+
+        }           
+       
+    }
+    public static class PreflightMiddlewareExtensions
+    {
+        public static IApplicationBuilder UsePreflight(this IApplicationBuilder builder)
+        {
+            return builder.UseMiddleware<PreflightMiddleware>();
+        }
+    }   
+}

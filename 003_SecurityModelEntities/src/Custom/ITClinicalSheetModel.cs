@@ -1,0 +1,9 @@
+namespace Security.Model.Entities.Custom;
+
+/// <summary>
+/// Name of a clinical sheet.
+/// </summary>
+public class ITClinicalSheetModel
+{
+    public string SheetName { get; set; }
+}

@@ -1,0 +1,31 @@
+namespace Security.Utilities.Tokens
+{
+    public class TokenMobile
+    {
+        public string Value { get; set; }
+
+        public int Expiry { get; set; }
+
+        public string User { get; set; }
+
+        public long UserID { get; set; }
+
+        public string DisplayName
+        {
+            get;
+            set;
+        }
+
+        public string isFormAuthenticated { get; set; }
+
+        public string Perms { get; set; }
+        public long PhysicianID { get; set; }
+        public string PhysicianName { get; set; }
+
+        public string Pages { get; set; }
+        public string HRIntegrationHashedPassword { get; set; }
+        public string UnModuledPages { get; set; }
+        public string RoleIDs { get; set; }
+        public string ListOfAssignedPatientList { get; set; }
+    }
+}
