@@ -1,5 +1,6 @@
 using Security.Model.Entities;
 using Microsoft.EntityFrameworkCore;
+using Models = Security.Model.Entities.Models;
 
 namespace Security.Model
 {

@@ -1,5 +1,4 @@
 using Security.Model.Entities.Custom;
-using Security.Model.Enumeration;
 using System;
 
 namespace Security.Model.Configurations
