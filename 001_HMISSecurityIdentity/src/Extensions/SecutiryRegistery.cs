@@ -1,3 +1,4 @@
+using HMIS.Base.Models.User;
 using HMIS.Base.Repository.Context;
 using HMIS.Base.Repository.UnitOfWorks;
 using HMIS.Security.DAL.IRepositories;
@@ -73,6 +74,8 @@ public static class SecutiryRegistery
         #endregion
 
         #region Repository
+        // One user per request: the token handler fills it, the unit of work acts for it.
+        services.AddScoped<IUserInfo, UserInfo>();
         services.AddScoped<IMainDbContext<SecurityDbEntities>, MainDbContext<SecurityDbEntities>>();
         services.AddScoped<IUnitOfWork<SecurityDbEntities>, UnitOfWork<SecurityDbEntities>>();
         // Open generic registration, so ISecurityBaseRepository of any entity type resolves to the

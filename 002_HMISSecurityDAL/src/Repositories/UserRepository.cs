@@ -96,8 +96,8 @@ namespace HMIS.Security.DAL.Repositories
             };
 
             List<UserRole> userRoles = new List<UserRole>();
-            // Reading UserRoles and each Role relies on those navigations being loadable from the
-            // fetched user; a null Role would throw here.
+            // UserRoles and each Role load lazily from the fetched user; a null Role would throw
+            // here.
             foreach (UserRole ur in user.UserRoles)
             {
                 userRoles.Add(new UserRole() 

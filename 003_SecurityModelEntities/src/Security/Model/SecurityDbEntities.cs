@@ -56,6 +56,14 @@ namespace Security.Model
         
 
         /// <summary>
+        /// Virtual navigations load on first read, whatever provider the host configures.
+        /// </summary>
+        protected override void OnConfiguring(DbContextOptionsBuilder optionsBuilder)
+        {
+            optionsBuilder.UseLazyLoadingProxies();
+        }
+
+        /// <summary>
         /// Fluent calls here override conventions and data annotations on the entity classes, so a
         /// mapping changed in an attribute may still be replaced here.
         /// </summary>
