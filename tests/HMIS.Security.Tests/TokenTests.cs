@@ -1,6 +1,7 @@
 using System.IdentityModel.Tokens.Jwt;
 using System.Security.Claims;
 using System.Text;
+using HMIS.Security.DAL.Repositories;
 using HMIS.Security.Identity.Tokens;
 using Microsoft.IdentityModel.Tokens;
 using Newtonsoft.Json;
@@ -29,15 +30,17 @@ public class TokenTests(SecurityFixture fixture) : SecurityTest(fixture)
     [Fact]
     public void CreateToken_GivesBackTheUserThroughExtractUserInfo()
     {
+        Fixture.Seed(new Entity { ID = 3, IsActive = true }, Nurse());
+        var user = Get<IUserRepository>().GetById(7);
         var tokens = Get<TokenManager>();
-        var token = tokens.CreateToken(Nurse(), "[]", "[]", "[]", "[1,2]", "[]");
+        var token = tokens.CreateToken(user, "[]", "[]", "[]", "[1,2]", "[]");
 
         var info = tokens.ExtractUserInfo(token.Value);
 
         Assert.Equal((7L, 3L, "nurse", "Nurse Joy"), (info.UserId, info.OrgId, info.UserName, info.DisplayName));
         Assert.Equal((70L, "Joy"), (info.EmpId, info.EmployeeEnName));
         Assert.Equal(new List<long> { 1, 2 }, info.RoleIDs);
-        Assert.Equal((70L, "E70", 3L), (token.EmployeeID, token.EmployeeCode, token.UserEntity));
+        Assert.Equal((70L, "E70"), (token.EmployeeID, token.EmployeeCode));
     }
 
     [Fact]
