@@ -88,7 +88,8 @@ IOptions<AppSettings> appSettings,
 
                 bool allowed = false;
 
-                if (isAppAuth)
+                // Only a mobile token skips the role and server-permission checks on the app header.
+                if (isAppAuth && _USERINFO.UserAgent == (short)UserAgentType.Mobile)
                 {
                     allowed = true;
                 }

@@ -20,6 +20,9 @@ public class RequestAuthenticationTests(SecurityFixture fixture) : SecurityTest(
     private string TokenFor(long userId, TokenManager tokens = null) =>
         (tokens ?? Get<TokenManager>()).CreateToken(new User { ID = userId, EntityID = 1, Name = "u" + userId, DisplayName = "U" }, "[]", "[]", "[]", "[]", "[]").Value;
 
+    private string MobileTokenFor(long userId) =>
+        Get<TokenManager>().CreateTokenMobile(new User { ID = userId, EntityID = 1, Name = "u" + userId, DisplayName = "U" }, "[]", "[]", "[]", "[]").Value;
+
     [Fact]
     public async Task Requests_PassForRoleOneOrAServerPermission_ElseAnswer401()
     {
@@ -35,7 +38,9 @@ public class RequestAuthenticationTests(SecurityFixture fixture) : SecurityTest(
         Assert.Equal(HttpStatusCode.Unauthorized, await Send(HttpMethod.Get, "Ping", "Authentication", TokenFor(503)));
         Assert.Equal(HttpStatusCode.OK, await Send(HttpMethod.Get, "Open", "Authentication", TokenFor(503)));
         Assert.Equal(HttpStatusCode.Unauthorized, await Send(HttpMethod.Get, "Ping", "Authentication", TokenFor(501, Fixture.OtherTokenManager("Other"))));
-        Assert.Equal(HttpStatusCode.OK, await Send(HttpMethod.Get, "Ping", "AppAuthentication", TokenFor(503)));
+        Assert.Equal(HttpStatusCode.OK, await Send(HttpMethod.Get, "Ping", "AppAuthentication", MobileTokenFor(503)));
+        Assert.Equal(HttpStatusCode.Unauthorized, await Send(HttpMethod.Get, "Ping", "AppAuthentication", TokenFor(503)));
+        Assert.Equal(HttpStatusCode.OK, await Send(HttpMethod.Get, "Ping", "AppAuthentication", TokenFor(502)));
     }
 
     [Fact]
@@ -46,8 +51,11 @@ public class RequestAuthenticationTests(SecurityFixture fixture) : SecurityTest(
         using var preflight = await Fixture.Client.SendAsync(options);
         using var get = new HttpRequestMessage(HttpMethod.Get, "/api/Probe/Ping");
         get.Headers.Add("Origin", "http://ward.local");
-        get.Headers.Add("AppAuthentication", TokenFor(504));
+        get.Headers.Add("AppAuthentication", MobileTokenFor(504));
         using var response = await Fixture.Client.SendAsync(get);
+        using var foreign = new HttpRequestMessage(HttpMethod.Options, "/api/Probe/Ping");
+        foreign.Headers.Add("Origin", "http://other.site");
+        using var foreignPreflight = await Fixture.Client.SendAsync(foreign);
 
         Assert.Equal(HttpStatusCode.NoContent, preflight.StatusCode);
         Assert.Equal("http://ward.local", preflight.Headers.GetValues("Access-Control-Allow-Origin").Single());
@@ -55,5 +63,6 @@ public class RequestAuthenticationTests(SecurityFixture fixture) : SecurityTest(
         Assert.Equal(HttpStatusCode.OK, response.StatusCode);
         Assert.Equal("pong", await response.Content.ReadAsStringAsync());
         Assert.Equal("http://ward.local", response.Headers.GetValues("Access-Control-Allow-Origin").Single());
+        Assert.False(foreignPreflight.Headers.Contains("Access-Control-Allow-Origin"));
     }
 }

@@ -40,6 +40,7 @@ public sealed class SecurityFixture : IDisposable
         {
             ["ConnectionStrings:SecurityEntities"] = "Server=none",
             ["SecuritySettings:Environment"] = "Test",
+            ["SecuritySettings:AllowedOrigins:0"] = "http://ward.local",
             ["SecuritySettings:HRIntegration:Password"] = "hr-password",
             ["SecuritySettings:HRIntegration:Salt"] = "hr-salt",
             ["JwtSettings:Issuer"] = "tests",

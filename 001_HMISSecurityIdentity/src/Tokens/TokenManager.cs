@@ -38,7 +38,7 @@ namespace HMIS.Security.Identity.Tokens
             string _userAgentValue;
             if (user.IsChangeEntity)
             {
-                var sharedEntityModel = JsonConvert.DeserializeObject<List<EntityModel>>(sharedUserEntities);
+                var sharedEntityModel = JsonConvert.DeserializeObject<List<EntityModel>>(sharedUserEntities) ?? new List<EntityModel>();
                 var EmpModel = sharedEntityModel.Where(w => w.EntityID == user.EntityID).FirstOrDefault();
                 if (EmpModel != null)
                 {
@@ -107,7 +107,7 @@ namespace HMIS.Security.Identity.Tokens
             var hashedPasswordString = Encoding.Default.GetString(hashedPassword);
             if (entityID.HasValue && user.EntityID.HasValue && entityID.Value != user.EntityID.Value)
             {
-                var sharedEntityModel = JsonConvert.DeserializeObject<List<EntityModel>>(sharedUserEntities!);
+                var sharedEntityModel = JsonConvert.DeserializeObject<List<EntityModel>>(sharedUserEntities!) ?? new List<EntityModel>();
                 var EmpModel = sharedEntityModel.Where(w => w.EntityID == entityID).FirstOrDefault();
                 if (EmpModel != null)
                 {

@@ -19,6 +19,10 @@ namespace Security.Model.Configurations
         public int PageSize { get; set; }
         public int SaltLength { get; set; }
         public string Environment { get; set; }
+        /// <summary>
+        /// Origins whose cross-origin requests are answered with CORS headers; none when unset.
+        /// </summary>
+        public string[] AllowedOrigins { get; set; }
     }
 
     public class LogSettings
