@@ -11,8 +11,8 @@ namespace Security.Model.Entities
         /// </summary>
         public long? UserId { get; set; }
         /// <summary>
-        /// Only PermissionName is marked Key, so rows that share a permission name are treated as
-        /// one entity and may collapse into one when tracked.
+        /// Rows of several users or pages share a permission name, so SecurityDbEntities maps this
+        /// view with no key and its rows are never merged by tracking.
         /// </summary>
         [Key]
         [Column(Order = 0)]

@@ -14,14 +14,11 @@ public class MenuAndPermissionTests : SecurityTest
     {
         if (Get<IVWUserModuleRepository>().Get().Any(m => m.PermissionName == "m1")) return;
         Fixture.Seed(
-            new VWUserModule { PermissionName = "m1", UserId = 901, PageIsActive = true, ParentModuleId = null },
-            new VWUserModule { PermissionName = "m2", UserId = 901, PageIsActive = false, ParentModuleId = 9 },
-            new VWUserModule { PermissionName = "m3", UserId = 902, PageIsActive = true, PermissionIsStatic = true, ParentModuleId = 9 },
-            new VWUserModule { PermissionName = "m4", UserId = 902, PageIsActive = false, PermissionIsStatic = true },
-            new VWUserModule { PermissionName = "m5", UserId = 902, PageIsActive = true },
             new VWuserServerPermission { ID = 901, ControllerName = "Orders ", ActionMethodName = "List", PermissionID = 1 },
             new VWuserServerPermission { ID = 903, ControllerName = "Help", ActionMethodName = "About", PermissionID = 2, IsStatic = true });
         var db = Get<SecurityDbEntities>();
+        foreach (var (name, userId, active, isStatic, parent) in new (string, long, bool, bool, long?)[] { ("m1", 901, true, false, null), ("m2", 901, false, false, 9), ("m3", 902, true, true, 9), ("m4", 902, false, true, null), ("m5", 902, true, false, null), ("m6", 904, true, false, null), ("m6", 905, true, false, null) })
+            db.Database.ExecuteSql($"INSERT INTO \"VWUserModules\" (\"PermissionName\", \"UserId\", \"PageIsActive\", \"PermissionIsStatic\", \"ParentModuleId\", \"PermissionID\") VALUES ({name}, {userId}, {active}, {isStatic}, {parent}, 1)");
         foreach (var (name, userId, active, isStatic) in new[] { ("u1", 901L, true, false), ("u2", 901L, false, false), ("u3", 902L, true, true), ("u4", 902L, true, false) })
             db.Database.ExecuteSql($"INSERT INTO \"VWUserUnModuledPage\" (\"PermissionName\", \"UserId\", \"PageIsActive\", \"PermissionIsStatic\", \"PermissionID\") VALUES ({name}, {userId}, {active}, {isStatic}, 1)");
     }
@@ -32,6 +29,9 @@ public class MenuAndPermissionTests : SecurityTest
         var names = Get<IVWUserModuleRepository>().GetModulesForUserId(901).Select(m => m.PermissionName).ToList();
 
         Assert.Equal(new[] { "m1", "m3" }, names.Order());
+        var modules = Get<IVWUserModuleRepository>();
+        Assert.Equal(904, Assert.Single(modules.GetModulesForUserId(904), m => m.PermissionName == "m6").UserId);
+        Assert.Equal(905, Assert.Single(modules.GetModulesForUserId(905), m => m.PermissionName == "m6").UserId);
     }
 
     [Fact]

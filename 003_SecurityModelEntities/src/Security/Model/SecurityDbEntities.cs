@@ -99,6 +99,10 @@ namespace Security.Model
                 entity.HasNoKey();
                 entity.ToView("VWUserUnModuledPage", "dbo");
             });
+            modelBuilder.Entity<VWUserModule>(entity =>
+            {
+                entity.HasNoKey();
+            });
             // Restrict makes deleting a BusinessAction fail while any Permission still references
             // it; remove or repoint those permissions first.
             modelBuilder.Entity<BusinessAction>()
