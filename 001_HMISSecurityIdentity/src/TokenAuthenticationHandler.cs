@@ -22,19 +22,19 @@ namespace HMIS.Security.Identity
     public class TokenAuthenticationHandler: AuthenticationHandler<AuthenticationSchemeOptions>
     {
         private readonly AppSettings _appSettings;
-        private readonly HMIS.Security.Identity.Tokens.TokenManager _tokenManager;
-        private readonly HMIS.Base.Models.User.IUserInfo _USERINFO;
-        private readonly HMIS.Security.DAL.Repositories.IVWUserPermissionRepository _userPermissionManager;
-        private readonly HMIS.Security.DAL.IRepositories.IUserRoleRepository _userRoleRepository;
+        private readonly TokenManager _tokenManager;
+        private readonly IUserInfo _userInfo;
+        private readonly IVWUserPermissionRepository _userPermissionManager;
+        private readonly IUserRoleRepository _userRoleRepository;
         public TokenAuthenticationHandler(
-          Microsoft.Extensions.Options.IOptionsMonitor<AuthenticationSchemeOptions> options,
+          IOptionsMonitor<AuthenticationSchemeOptions> options,
           ILoggerFactory logger,
           UrlEncoder encoder,
 IOptions<AppSettings> appSettings,
-          HMIS.Security.Identity.Tokens.TokenManager tokenManager,
-          HMIS.Base.Models.User.IUserInfo userInfo,
-          HMIS.Security.DAL.Repositories.IVWUserPermissionRepository userPermissionManager,
-            HMIS.Security.DAL.IRepositories.IUserRoleRepository userRoleRepository
+          TokenManager tokenManager,
+          IUserInfo userInfo,
+          IVWUserPermissionRepository userPermissionManager,
+            IUserRoleRepository userRoleRepository
           )
 
 
@@ -42,7 +42,7 @@ IOptions<AppSettings> appSettings,
         {
           _tokenManager = tokenManager;
 
-          _USERINFO = userInfo;
+          _userInfo = userInfo;
 
           _userPermissionManager = userPermissionManager;
 
@@ -57,30 +57,29 @@ IOptions<AppSettings> appSettings,
     {
       var authorization = "";
       bool isAppAuth = false;
-      var headers = this.Request.Headers;
-      if (headers.TryGetValue("Authentication", out var value1) || headers.TryGetValue("authentication", out value1))
+      var headers = Request.Headers;
+      if (headers.TryGetValue("Authentication", out var webToken) || headers.TryGetValue("authentication", out webToken))
       {
-        authorization = (string) value1;
+        authorization = webToken;
       }
       else
       {
-        if (headers.TryGetValue("AppAuthentication", out var value2) || headers.TryGetValue("appauthentication", out value2))
+        if (headers.TryGetValue("AppAuthentication", out var appToken) || headers.TryGetValue("appauthentication", out appToken))
         {
-          authorization = (string) value2;
+          authorization = appToken;
           isAppAuth = true;
                 }
 
       }
       if (string.IsNullOrWhiteSpace(authorization))
-        return Task.FromResult<AuthenticateResult>(AuthenticateResult.Fail("Missing token"));
+        return Task.FromResult(AuthenticateResult.Fail("Missing token"));
       try
       {
-        Microsoft.IdentityModel.Tokens.SecurityToken securityToken;
-        System.Security.Claims.ClaimsPrincipal principal = this._tokenManager.ReadToken(authorization, out securityToken);
+        var principal = _tokenManager.ReadToken(authorization, out var securityToken);
         if (securityToken == null || principal == null)
-          return Task.FromResult<AuthenticateResult>(AuthenticateResult.Fail("Invalid token"));
+          return Task.FromResult(AuthenticateResult.Fail("Invalid token"));
 
-        this.PrepareUserInfoFromClaims(_USERINFO, principal);
+        PrepareUserInfoFromClaims(_userInfo, principal);
 
                 // Environment check
                 bool environmentIsOk = string.IsNullOrEmpty(_appSettings.Environment) || principal.FindFirst(ClaimTypes.System)?.Value == _appSettings.Environment;
@@ -89,14 +88,14 @@ IOptions<AppSettings> appSettings,
                 bool allowed = false;
 
                 // Only a mobile token skips the role and server-permission checks on the app header.
-                if (isAppAuth && _USERINFO.UserAgent == (short)UserAgentType.Mobile)
+                if (isAppAuth && _userInfo.UserAgent == (short)UserAgentType.Mobile)
                 {
                     allowed = true;
                 }
                 else
                 {
 
-                    if (_userRoleRepository.IsInRole(_USERINFO.UserId, 1L))
+                    if (_userRoleRepository.IsInRole(_userInfo.UserId, 1L))
                     {
                         allowed = true;
                     }
@@ -106,7 +105,7 @@ IOptions<AppSettings> appSettings,
 
                         string controller = routeData.TryGetValue("controller", out var c) ? c?.ToString() : "";
                         string action = routeData.TryGetValue("action", out var a) ? a?.ToString() : "";
-                        allowed = _userPermissionManager.CheckUserServerPermission(_USERINFO.UserId, controller, action);
+                        allowed = _userPermissionManager.CheckUserServerPermission(_userInfo.UserId, controller, action);
                     }
                 }
 
@@ -133,15 +132,12 @@ IOptions<AppSettings> appSettings,
       user.OrgId = Convert.ToInt64(claims.FindFirst("http://schemas.xmlsoap.org/ws/2005/05/identity/claims/sid").Value);
       user.UserName = claims.FindFirst("http://schemas.xmlsoap.org/ws/2005/05/identity/claims/name")?.Value ?? string.Empty;
       user.IsArabicLanguage = claims.FindFirst("http://schemas.xmlsoap.org/ws/2005/05/identity/claims/locality") != null && bool.Parse(claims.FindFirst("http://schemas.xmlsoap.org/ws/2005/05/identity/claims/locality").Value);
-      long result1;
-      user.EmpId = !long.TryParse(claims.FindFirst("http://schemas.microsoft.com/ws/2008/06/identity/claims/primarysid")?.Value, out result1) ? 0L : result1;
-      long result2;
-      user.PhysicanId = !long.TryParse(claims.FindFirst("http://schemas.microsoft.com/ws/2008/06/identity/claims/groupsid")?.Value, out result2) ? 0L : result2;
+      user.EmpId = !long.TryParse(claims.FindFirst("http://schemas.microsoft.com/ws/2008/06/identity/claims/primarysid")?.Value, out var empId) ? 0L : empId;
+      user.PhysicanId = !long.TryParse(claims.FindFirst("http://schemas.microsoft.com/ws/2008/06/identity/claims/groupsid")?.Value, out var physicianId) ? 0L : physicianId;
       user.DisplayName = claims.FindFirst("http://schemas.xmlsoap.org/ws/2005/05/identity/claims/nameidentifier")?.Value ?? string.Empty;
       user.EmployeeEnName = claims.FindFirst("http://schemas.xmlsoap.org/ws/2005/05/identity/claims/givenname")?.Value ?? string.Empty;
-      user.RoleIDs = claims.FindFirst("http://schemas.microsoft.com/ws/2008/06/identity/claims/role") != null ? JsonConvert.DeserializeObject<long[]>(claims.FindFirst("http://schemas.microsoft.com/ws/2008/06/identity/claims/role").Value).ToList() : (System.Collections.Generic.List<long>) null;
-      short result3;
-      user.UserAgent = !short.TryParse(claims.FindFirst(UserAgentClaim.UserAgentClaimKey)?.Value, out result3) ? (short) 0 : result3;
+      user.RoleIDs = claims.FindFirst("http://schemas.microsoft.com/ws/2008/06/identity/claims/role") != null ? JsonConvert.DeserializeObject<long[]>(claims.FindFirst("http://schemas.microsoft.com/ws/2008/06/identity/claims/role").Value).ToList() : null;
+      user.UserAgent = !short.TryParse(claims.FindFirst(UserAgentClaim.UserAgentClaimKey)?.Value, out var userAgent) ? (short)UserAgentType.Web : userAgent;
     }
   }
 }

@@ -13,6 +13,7 @@ using System.IdentityModel.Tokens.Jwt;
 using System.Linq;
 using System.Security.Claims;
 using System.Text;
+using static Security.Model.Enums.SecurityEnums;
 
 namespace HMIS.Security.Identity.Tokens
 {
@@ -35,7 +36,7 @@ namespace HMIS.Security.Identity.Tokens
             var employeeID = "0";
             var employeeName = string.Empty;
             var employeeCode = string.Empty;
-            string _userAgentValue;
+            string userAgentValue;
             if (user.IsChangeEntity)
             {
                 var sharedEntityModel = JsonConvert.DeserializeObject<List<EntityModel>>(sharedUserEntities) ?? new List<EntityModel>();
@@ -53,7 +54,7 @@ namespace HMIS.Security.Identity.Tokens
                 employeeCode = (user.UserEmployees.Count > 0) ? user.UserEmployees.FirstOrDefault().EmployeeCode.ToString() : string.Empty;
             }
             
-            _userAgentValue = userAgent == null ? ((short)0).ToString() : userAgent.ToString();
+            userAgentValue = userAgent == null ? ((short)UserAgentType.Web).ToString() : userAgent.ToString();
             var claims = new List<Claim>
             {
                 new Claim("http://schemas.microsoft.com/ws/2008/06/identity/claims/userdata", user.ID.ToString()),
@@ -61,7 +62,7 @@ namespace HMIS.Security.Identity.Tokens
                 new Claim("http://schemas.xmlsoap.org/ws/2005/05/identity/claims/name", user.Name.ToString()),
                 new Claim("http://schemas.xmlsoap.org/ws/2005/05/identity/claims/locality", IsArabicLanguage.ToString()),
                 new Claim("http://schemas.xmlsoap.org/ws/2005/05/identity/claims/nameidentifier", user.DisplayName.ToString()),
-                new Claim("http://schemas.xmlsoap.org/ws/2005/05/identity/claims/authentication", user.AuthenticationTypeID.GetValueOrDefault() == 2? "true" : "false"),
+                new Claim("http://schemas.xmlsoap.org/ws/2005/05/identity/claims/authentication", user.AuthenticationTypeID.GetValueOrDefault() == (int)AuthenticationType.FormAuthentication? "true" : "false"),
                 new Claim("http://schemas.xmlsoap.org/ws/2005/05/identity/claims/hash", hashedPasswordString),
                 new Claim("http://schemas.microsoft.com/ws/2008/06/identity/claims/primarysid", employeeID),
                 new Claim("http://schemas.microsoft.com/ws/2008/06/identity/claims/groupsid", (user.UserPhysicians.Count > 0)? user.UserPhysicians.FirstOrDefault().PhysicianID.Value.ToString(): "0"),
@@ -69,14 +70,12 @@ namespace HMIS.Security.Identity.Tokens
                 new Claim("http://schemas.xmlsoap.org/ws/2005/05/identity/claims/system", !string.IsNullOrEmpty(_settings.Environment)? _settings.Environment: string.Empty),
                 new Claim("http://schemas.microsoft.com/ws/2008/06/identity/claims/role", roleIDs),
                 new Claim("http://schemas.xmlsoap.org/ws/2005/05/identity/claims/stateorprovince", sharedUserEntities),
-                new Claim(UserAgentClaim.UserAgentClaimKey, _userAgentValue)
+                new Claim(UserAgentClaim.UserAgentClaimKey, userAgentValue)
             };
 
             var key = new SymmetricSecurityKey(Encoding.UTF8.GetBytes(_jwtSettings.Key));
 
-            var Clth = new JwtSecurityTokenHandler();
-            Clth.TokenLifetimeInMinutes = _jwtSettings.TokenLifetimeInMinutes;
-            var handler = Clth;
+            var handler = new JwtSecurityTokenHandler { TokenLifetimeInMinutes = _jwtSettings.TokenLifetimeInMinutes };
             var token = handler.CreateToken(CreateSecurityTokenDescriptor(claims, key));
 
             return new Token
@@ -84,7 +83,7 @@ namespace HMIS.Security.Identity.Tokens
                 Value = handler.WriteToken(token),
                 Expiry = _jwtSettings.TokenLifetimeInMinutes,
                 User = user.Name,
-                isFormAuthenticated = user.AuthenticationTypeID.GetValueOrDefault() == 2 ? "true" : "false",
+                isFormAuthenticated = user.AuthenticationTypeID.GetValueOrDefault() == (int)AuthenticationType.FormAuthentication ? "true" : "false",
                 Perms = perms,
                 Pages = pages,
                 HRIntegrationHashedPassword = hashedPasswordString,
@@ -125,23 +124,21 @@ namespace HMIS.Security.Identity.Tokens
                 new Claim("http://schemas.xmlsoap.org/ws/2005/05/identity/claims/name", user.Name.ToString()),
                 new Claim("http://schemas.xmlsoap.org/ws/2005/05/identity/claims/locality", IsArabicLanguage.ToString()),
                 new Claim("http://schemas.xmlsoap.org/ws/2005/05/identity/claims/nameidentifier", user.DisplayName.ToString() ),
-                new Claim("http://schemas.xmlsoap.org/ws/2005/05/identity/claims/authentication", user.AuthenticationTypeID.GetValueOrDefault() == 2? "true" : "false"),
+                new Claim("http://schemas.xmlsoap.org/ws/2005/05/identity/claims/authentication", user.AuthenticationTypeID.GetValueOrDefault() == (int)AuthenticationType.FormAuthentication? "true" : "false"),
                 new Claim("http://schemas.xmlsoap.org/ws/2005/05/identity/claims/hash", hashedPasswordString),
                 new Claim("http://schemas.microsoft.com/ws/2008/06/identity/claims/primarysid", (user.UserEmployees.Count > 0)? user.UserEmployees.FirstOrDefault().EmployeeID.Value.ToString(): "0"),
                 new Claim("http://schemas.microsoft.com/ws/2008/06/identity/claims/groupsid", (user.UserPhysicians.Count > 0)? user.UserPhysicians.FirstOrDefault().PhysicianID.Value.ToString(): "0"),
                 new Claim("http://schemas.xmlsoap.org/ws/2005/05/identity/claims/givenname", (user.UserEmployees.Count > 0)? user.UserEmployees.FirstOrDefault().EmployeeEnName.ToString(): string.Empty),
                 new Claim("http://schemas.xmlsoap.org/ws/2005/05/identity/claims/system", !string.IsNullOrEmpty(_settings.Environment)? _settings.Environment: string.Empty),
                 new Claim("http://schemas.microsoft.com/ws/2008/06/identity/claims/role", roleIDs),
-                new Claim(UserAgentClaim.UserAgentClaimKey, ((short)1).ToString())
+                new Claim(UserAgentClaim.UserAgentClaimKey, ((short)UserAgentType.Mobile).ToString())
             };
 
             var key = new SymmetricSecurityKey(Encoding.UTF8.GetBytes(_jwtSettings.Key));
             
-            var Clth = new JwtSecurityTokenHandler();
-            Clth.TokenLifetimeInMinutes = _jwtSettings.TokenLifetimeInMinutes;
-            var handler = Clth;
+            var handler = new JwtSecurityTokenHandler { TokenLifetimeInMinutes = _jwtSettings.TokenLifetimeInMinutes };
             var token = handler.CreateToken(CreateSecurityTokenDescriptor(claims, key));
-            var tokenMobile = new TokenMobile
+            return new TokenMobile
             {
                 Value = handler.WriteToken(token),
                 Expiry = _jwtSettings.TokenLifetimeInMinutes,
@@ -150,7 +147,7 @@ namespace HMIS.Security.Identity.Tokens
                 PhysicianID = (user.UserPhysicians.Count > 0) ? user.UserPhysicians.FirstOrDefault().PhysicianID.Value : 0,
                 PhysicianName = (user.UserPhysicians.Count > 0) ? user.UserPhysicians.FirstOrDefault().PhysicianName : string.Empty,
                 DisplayName = user.DisplayName,
-                isFormAuthenticated = user.AuthenticationTypeID.GetValueOrDefault() == 2 ? "true" : "false",
+                isFormAuthenticated = user.AuthenticationTypeID.GetValueOrDefault() == (int)AuthenticationType.FormAuthentication ? "true" : "false",
                 Perms = perms,
                 ListOfAssignedPatientList= ListOfAssignedPatientList,
                 Pages = pages,
@@ -158,7 +155,6 @@ namespace HMIS.Security.Identity.Tokens
                 UnModuledPages = unModuledPages,
                 RoleIDs = roleIDs
             };
-            return tokenMobile;
         }
 
         public virtual ClaimsPrincipal ReadToken(string token, out SecurityToken _token)
@@ -173,9 +169,7 @@ namespace HMIS.Security.Identity.Tokens
                 ValidateLifetime = true,
             };
             _token = null;
-            var Clth = new JwtSecurityTokenHandler();
-            Clth.TokenLifetimeInMinutes = _jwtSettings.TokenLifetimeInMinutes;
-            var tokenHandler = Clth;
+            var tokenHandler = new JwtSecurityTokenHandler { TokenLifetimeInMinutes = _jwtSettings.TokenLifetimeInMinutes };
 
             return tokenHandler.ValidateToken(token, validationParameters, out _token);
         }
