@@ -5,6 +5,7 @@ using Security.Model;
 using Security.Model.Entities;
 using System.Collections.Generic;
 using System.Linq;
+using static Security.Model.Enums.SecurityEnums;
 
 
 namespace HMIS.Security.DAL.Repositories
@@ -50,16 +51,16 @@ namespace HMIS.Security.DAL.Repositories
 		}
 
 		/// <summary>
-		/// Returns the distinct page IDs that the given permissions reach inside module 400014.
+		/// Returns the distinct page IDs that the given permissions reach inside the clinical sheet submodule.
 		/// </summary>
 		public List<long> GetUserClinicalSheetPages(List<long> permissionIDs)
 		{
 			// A null PermissionID is compared as 0, and a null PageID comes back as 0, so 0 can
 			// appear in the result.
 			return Get()
-				.Where(w => permissionIDs.Contains((long)(w.PermissionID ?? 0))
-														 && w.PageActionAccess.Page.ModuleId == 400014)
-				.Select(s => (long)(s.PageActionAccess.PageID ?? 0))
+				.Where(w => permissionIDs.Contains(w.PermissionID ?? 0)
+														 && w.PageActionAccess.Page.ModuleId == (long)ModuleEnum.ClinicalSheetSubModule)
+				.Select(s => s.PageActionAccess.PageID ?? 0)
 				.Distinct()
 				.ToList();
 		}

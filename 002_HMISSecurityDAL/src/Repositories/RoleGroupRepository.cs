@@ -36,8 +36,8 @@ namespace HMIS.Security.DAL.Repositories
         {
             // The list is materialised before any Delete call, so the query is not enumerated
             // while rows are being removed.
-            var roleGroupPermisiions = Get().ToList();
-            foreach (var roleGroup in roleGroupPermisiions)
+            var roleGroups = Get().ToList();
+            foreach (var roleGroup in roleGroups)
             {
                 Delete(roleGroup);
             }

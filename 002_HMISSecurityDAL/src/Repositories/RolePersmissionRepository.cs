@@ -50,9 +50,9 @@ namespace HMIS.Security.DAL.Repositories
 		/// </summary>
 		public List<long> GetPermissionAssignedToSpecificRoles(List<long> roleIDs)
 		{
-			return Get().Where(w => roleIDs.Contains((long)(w.RoleID ?? 0))
+			return Get().Where(w => roleIDs.Contains(w.RoleID ?? 0)
 														  && w.IsDeleted != true)
-				.Select(s => (long)(s.PermissionID ?? 0))
+				.Select(s => s.PermissionID ?? 0)
 				.Distinct()
 				.ToList();
 		}

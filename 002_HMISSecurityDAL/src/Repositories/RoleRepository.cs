@@ -6,6 +6,7 @@ using Security.Model;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using static Security.Model.Enums.SecurityEnums;
 
 namespace HMIS.Security.DAL.Repositories
 {
@@ -45,9 +46,9 @@ namespace HMIS.Security.DAL.Repositories
             // Every role is loaded, including soft-deleted ones, and each is passed to Delete one
             // by one.
             List<Role> roles = GetNoEntity().ToList();
-            foreach (Role cm in roles)
+            foreach (Role role in roles)
             {
-                Delete(cm);
+                Delete(role);
             }
         }
 
@@ -78,9 +79,8 @@ namespace HMIS.Security.DAL.Repositories
 
         public IQueryable<Role> GetActiveRoles()
         {
-            // Status ID 1 is treated as the active role status here; deleted roles are excluded
-            // even when IsDeleted is null.
-            return Get().Where(w => w.IsDeleted != true && w.RoleStatusID == 1);
+            // Deleted roles are excluded even when IsDeleted is null.
+            return Get().Where(w => w.IsDeleted != true && w.RoleStatusID == (int)RoleStatusLookup.Active);
         }
     }
 }

@@ -25,8 +25,7 @@ namespace HMIS.Security.DAL.Repositories
         public User Get(string name, int AuthenticationTypeID)
         {
             var users = GetNoEntity().Where(n => n.Name.Trim().ToLower() == name.Trim().ToLower() && n.IsLocked == false && n.IsDeleted != true && n.AuthenticationTypeID == AuthenticationTypeID).ToList();
-            var user = users.FirstOrDefault();
-            return user;
+            return users.FirstOrDefault();
         }
 
         /// <summary>
@@ -84,7 +83,7 @@ namespace HMIS.Security.DAL.Repositories
         {
             var user = GetNoEntity().Where(u => u.ID == userId && u.IsDeleted != true).FirstOrDefault();
             if (user == null) return null;
-            User User = new User
+            User userData = new User
             {
                 Email = user.Email,
                 EntityID = user.EntityID,
@@ -113,8 +112,8 @@ namespace HMIS.Security.DAL.Repositories
                     }
                 });
             }
-            User.UserRoles = new HashSet<UserRole>(userRoles);
-            return User;
+            userData.UserRoles = new HashSet<UserRole>(userRoles);
+            return userData;
         }
 
         public IQueryable<User> searchForUser(string Key)

@@ -32,12 +32,12 @@ namespace HMIS.Security.DAL.Repositories
         public void DeleteAllUserRole()
         {
             // Removes every user-to-role link in the table, not those of one user.
-            List<UserRole> userrole = Get().ToList();
-            if (userrole.Count > 0)
+            List<UserRole> userRoles = Get().ToList();
+            if (userRoles.Count > 0)
             {
-                foreach (UserRole cm in userrole)
+                foreach (UserRole userRole in userRoles)
                 {
-                    Delete(cm);
+                    Delete(userRole);
                 }
             }
         }

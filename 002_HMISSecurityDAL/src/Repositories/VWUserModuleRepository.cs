@@ -16,37 +16,32 @@ namespace HMIS.Security.DAL.Repositories
         public IQueryable<VWUserModule> GetModulesForUserId(long UserId)
         {
             // Rows marked static are granted to every user, but only when their page is active.
-            IQueryable<VWUserModule> GetUserModules = Get().Where(i => (i.UserId == UserId && (i.PageIsActive == true)) || (i.PermissionIsStatic == true && i.PageIsActive == true));
-            return GetUserModules;
+            return Get().Where(i => (i.UserId == UserId && (i.PageIsActive == true)) || (i.PermissionIsStatic == true && i.PageIsActive == true));
         }
 
         public IQueryable<VWUserModule> UserPageActionAccesses(long UserId)
         {
             // No page-active or static filter, so only this user's own rows, active or not, come
             // back.
-            IQueryable<VWUserModule> userAccessedPages = Get().Where(i => i.UserId == UserId);
-            return userAccessedPages;
+            return Get().Where(i => i.UserId == UserId);
         }
 
         public IQueryable<VWUserModule> GetUserSubModule(long UserId, long? ParentModuleID)
         {
             // A null ParentModuleID matches rows with no parent, giving top-level modules.
-            IQueryable<VWUserModule> GetUserModules = Get().Where(i => i.UserId == UserId && i.ParentModuleId == ParentModuleID);
-            return GetUserModules;
+            return Get().Where(i => i.UserId == UserId && i.ParentModuleId == ParentModuleID);
         }
 
         public IQueryable<VWUserModule> GetUserPagesForModule(long UserId, long ModuleID)
         {
-            IQueryable<VWUserModule> GetUserModulePages = Get().Where(i => i.UserId == UserId && i.ChildModuleId == ModuleID);
-            return GetUserModulePages;
+            return Get().Where(i => i.UserId == UserId && i.ChildModuleId == ModuleID);
 
         }
 
         public IQueryable<VWUserModule> GetAllUserAccessPages(long userId)
         {
             // Includes static rows and inactive pages alike.
-            IQueryable<VWUserModule> userAccessedPages = Get().Where(i => i.UserId == userId || i.PermissionIsStatic == true);
-            return userAccessedPages;
+            return Get().Where(i => i.UserId == userId || i.PermissionIsStatic == true);
         }
     }
 }

@@ -24,16 +24,12 @@ namespace HMIS.Security.DAL.Repositories
 
         public bool CheckUserServerPermission(long userId, string controller, string action)
         {
-            bool userServerPermission = false;
-
             // Controller and action names match ignoring case and outer spaces; a static
             // permission grants the action to any user.
-            userServerPermission = Get().Any(p =>
+            return Get().Any(p =>
             (p.ControllerName.ToLower().Trim() == controller.ToLower().Trim())
             && (p.ActionMethodName.ToLower().Trim() == action.ToLower().Trim())
             && ((p.ID == userId) || (p.IsStatic == true)));
-
-            return userServerPermission;
         }
     }
 }

@@ -23,8 +23,7 @@ namespace HMIS.Security.DAL.Repositories
         public IQueryable<VWUserUnModuledPage> GetAllUserAccessUnModuledPages(long userId)
         {
             // Inactive pages are included, unlike GetUserUnModuledPages.
-            IQueryable<VWUserUnModuledPage> userAccessedPages = Get().Where(i => i.UserId == userId || i.PermissionIsStatic == true);
-            return userAccessedPages;
+            return Get().Where(i => i.UserId == userId || i.PermissionIsStatic == true);
         }
     }
 }
