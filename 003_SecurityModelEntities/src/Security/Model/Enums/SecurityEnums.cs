@@ -49,7 +49,7 @@ namespace Security.Model.Enums
         
         public enum BusinessActionEnum
         {
-            Add = (int)1,
+            Add = 1,
         }
 
         public enum BusinessEntityEnum
@@ -58,7 +58,7 @@ namespace Security.Model.Enums
             /// Value must match the ID of the BusinessEntity row it stands for, since those IDs are
             /// not database-generated.
             /// </summary>
-            ClinicalSheet = (int)400017,
+            ClinicalSheet = 400017,
         }
 
         public enum ChangePasswordStatus
@@ -102,7 +102,7 @@ namespace Security.Model.Enums
             /// <summary>
             /// Value must match the Module row ID, which is assigned by hand rather than generated.
             /// </summary>
-            ClinicalSheetSubModule = (int)400014,
+            ClinicalSheetSubModule = 400014,
         }
 
         public enum RelatedUserType
