@@ -34,7 +34,7 @@ namespace HMIS.Security.Identity.GlobalRequestHandler
 
             if (context.Request.Method == "OPTIONS")
             {
-                context.Response.StatusCode = 204;
+                context.Response.StatusCode = StatusCodes.Status204NoContent;
                 return Task.CompletedTask;
             }
             return _next(context);

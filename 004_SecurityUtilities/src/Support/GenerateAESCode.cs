@@ -18,8 +18,7 @@ namespace Security.Utilities.Support
         public static string GetDecryptCode(byte[] encryptedData, byte[] key) {
             if (encryptedData == null || key == null) return string.Empty;
 
-            string code = DecodeMessage(Convert.ToBase64String(encryptedData), key);
-            return code;
+            return DecodeMessage(Convert.ToBase64String(encryptedData), key);
 
 
         }

@@ -49,7 +49,7 @@ namespace Security.Utilities.Support
         }
 
         public static bool CompareHash(string attemptedPassword, string hash, string salt) {
-            string hashOfAttemptedPassword = Convert.ToBase64String(GenerateHashPassword.GetHash(attemptedPassword, salt));
+            string hashOfAttemptedPassword = Convert.ToBase64String(GetHash(attemptedPassword, salt));
             return hash == hashOfAttemptedPassword;
         }
     }
