@@ -58,15 +58,15 @@ IOptions<AppSettings> appSettings,
       var authorization = "";
       bool isAppAuth = false;
       var headers = Request.Headers;
-      if (headers.TryGetValue("Authentication", out var webToken) || headers.TryGetValue("authentication", out webToken))
+      if (headers.TryGetValue("Authentication", out var authenticationHeader) || headers.TryGetValue("authentication", out authenticationHeader))
       {
-        authorization = webToken;
+        authorization = authenticationHeader;
       }
       else
       {
-        if (headers.TryGetValue("AppAuthentication", out var appToken) || headers.TryGetValue("appauthentication", out appToken))
+        if (headers.TryGetValue("AppAuthentication", out var appAuthenticationHeader) || headers.TryGetValue("appauthentication", out appAuthenticationHeader))
         {
-          authorization = appToken;
+          authorization = appAuthenticationHeader;
           isAppAuth = true;
                 }
 
